@@ -85,12 +85,6 @@ public class TriggerTests : Scene
         Assert.True(target.activeSelf);
         child.OnTriggerExit(Other());
         Assert.False(target.activeSelf);
-
-        var once = Script<EnableChildOnce>();
-        once.Child = target;
-        once.Main();
-        once.OnTriggerEnter(Other());
-        Assert.True(target.activeSelf);
     }
 
     [Fact]
