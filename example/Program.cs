@@ -1,4 +1,4 @@
-// The start: plays the engine's part for one script, in the engine's order of shared/PLAN.md.
+// The start: plays the engine's part for one script: Main, then Start, then frames with the messages.
 //   dotnet run --project example -- SCRIPT SECONDS [field=value]... [Message[:arg]@time]...
 using System;
 using System.Collections;

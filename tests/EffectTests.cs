@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 8 to 16: fades, bobbing, spinning, particles while visible and the skybox.</summary>
+/// <summary>Fades, bobbing, spinning, particles while visible and the skybox.</summary>
 public class EffectTests : Scene
 {
     [Fact]

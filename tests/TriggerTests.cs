@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 7: layer culling, and what a trigger switches, glitches or loads.</summary>
+/// <summary>Layer culling, and what a trigger switches, glitches or loads.</summary>
 public class TriggerTests : Scene
 {
     [Fact]
