@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -29,11 +28,10 @@ public class DistanceCull : UnityEngine.MonoBehaviour
 	//Array made. Size = 32 (or however many layers there are)!
 
         i[
-            (int)((RuntimeServices.UnboxSingle(layer)))
+            (int)layer
         ]
             =
-            ((float)(RuntimeServices.UnboxSingle(distance))
-        );
+            distance;
 	//distance set at the "i" index, with the index being the layer choosen in inspector.
 
         gameObject.GetComponent<Camera>().layerCullDistances = i;
@@ -67,19 +65,17 @@ public class DistanceCull_2Layers : UnityEngine.MonoBehaviour
             ];
 
         i[
-            (int)((RuntimeServices.UnboxSingle(layer1)))
+            (int)layer1
         ]
             =
-            ((float)(RuntimeServices.UnboxSingle(distance1))
-        );
+            distance1;
 
         // If layer2 equals layer1, this write replaces distance1.
         i[
-            (int)((RuntimeServices.UnboxSingle(layer2)))
+            (int)layer2
         ]
             =
-            ((float)(RuntimeServices.UnboxSingle(distance2))
-        );
+            distance2;
 
         gameObject.GetComponent<Camera>().layerCullDistances = i;
     }
@@ -116,26 +112,23 @@ public class DistanceCull_ThreeLayers : UnityEngine.MonoBehaviour
             ];
 
         i[
-            (int)((RuntimeServices.UnboxSingle(layer1)))
+            (int)layer1
         ]
             =
-            ((float)(RuntimeServices.UnboxSingle(distance1))
-        );
+            distance1;
 
         i[
-            (int)((RuntimeServices.UnboxSingle(layer2)))
+            (int)layer2
         ]
             =
-            ((float)(RuntimeServices.UnboxSingle(distance2))
-        );
+            distance2;
 
         // As above, a repeated layer keeps only the last distance written.
         i[
-            (int)((RuntimeServices.UnboxSingle(layer3)))
+            (int)layer3
         ]
             =
-            ((float)(RuntimeServices.UnboxSingle(distance3))
-        );
+            distance3;
 
         gameObject.GetComponent<Camera>().layerCullDistances = i;
     }

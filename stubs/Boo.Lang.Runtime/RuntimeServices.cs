@@ -7,9 +7,6 @@ namespace Boo.Lang.Runtime
 {
     public static class RuntimeServices
     {
-        /// <summary>The float of a boxed number.</summary>
-        public static float UnboxSingle(object value) => Convert.ToSingle(value);
-
         /// <summary>Sets the public property or field of that name, converting value to its type.</summary>
         public static void SetProperty(object target, string name, object value)
         {
