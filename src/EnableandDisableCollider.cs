@@ -36,13 +36,13 @@ public class Enable_Component_PlayerCollide : UnityEngine.MonoBehaviour
     public virtual void OnTriggerEnter(UnityEngine.Collider other)
     {
         // Only objects tagged Player count; other colliders are ignored on both enter and exit.
-        if (RuntimeServices.EqualityOperator(other.gameObject.tag, "Player"))
+        if (other.gameObject.tag == "Player")
         { RuntimeServices.SetProperty(a, "enabled", true); }
     }
 
     public virtual void OnTriggerExit(UnityEngine.Collider other)
     {
-        if (RuntimeServices.EqualityOperator(other.gameObject.tag, "Player"))
+        if (other.gameObject.tag == "Player")
         { RuntimeServices.SetProperty(a, "enabled", false); }
     }
 
@@ -130,13 +130,13 @@ public class Enable_Object_PlayerCollide : UnityEngine.MonoBehaviour
 
     public virtual void OnTriggerEnter(UnityEngine.Collider other)
     {
-        if (RuntimeServices.EqualityOperator(other.gameObject.tag, "Player"))
+        if (other.gameObject.tag == "Player")
         { x.SetActive(true); }
     }
 
     public virtual void OnTriggerExit(UnityEngine.Collider other)
     {
-        if (RuntimeServices.EqualityOperator(other.gameObject.tag, "Player"))
+        if (other.gameObject.tag == "Player")
         { x.SetActive(false); }
     }
 

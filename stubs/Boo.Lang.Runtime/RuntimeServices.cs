@@ -1,5 +1,5 @@
 // Small working replacement for the Boo runtime's RuntimeServices (Boo.Lang is not served by the
-// NuGet registry): only the calls that the converted scripts make.
+// NuGet registry): only the call that the scripts make, setting a member by name.
 using System;
 using System.Reflection;
 
@@ -21,8 +21,5 @@ namespace Boo.Lang.Runtime
                 ?? throw new MissingMemberException(type.Name, name);
             field.SetValue(target, Convert.ChangeType(value, field.FieldType));
         }
-
-        /// <summary>Compares by value, so "Player" equals "Player".</summary>
-        public static bool EqualityOperator(object lhs, object rhs) => Equals(lhs, rhs);
     }
 }
