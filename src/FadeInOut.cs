@@ -29,22 +29,15 @@ public class FadeInOut : UnityEngine.MonoBehaviour
     //</summary>
     public virtual void OnGUI()
     {
-        float fadeAlpha;
-
         // fadeDir is subtracted, so the default -1 raises alpha. At 0.2 per second, going from 0
         // to fully covered takes 5 seconds of deltaTime.
-        alpha -= (float)(float)fadeDir * (float)fadeSpeed * (UnityEngine.Time.deltaTime);
+        alpha -= fadeDir * fadeSpeed * UnityEngine.Time.deltaTime;
 
         alpha = UnityEngine.Mathf.Clamp01(alpha);
 
-        fadeAlpha =
-            (float)(
-                alpha
-            );
-
         UnityEngine.Color color = GUI.color;
 
-        color.a = fadeAlpha;
+        color.a = alpha;
 
         GUI.color = color;
 
@@ -55,8 +48,8 @@ public class FadeInOut : UnityEngine.MonoBehaviour
                      (
                      0,
                      0,
-                     (float)(Screen.width),
-                     (float)(Screen.height)
+                     Screen.width,
+                     Screen.height
                      ), fadeTexture);
     }
 

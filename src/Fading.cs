@@ -20,11 +20,11 @@ public class Fading : UnityEngine.MonoBehaviour
 
     public Fading()
     {
-        fadeSpeed = (float)2.5;
+        fadeSpeed = 2.5f;
 
         drawDepth = -1000;
 
-        alpha = (float)1;
+        alpha = 1f;
 
         fadeDir = -1;
     }
@@ -36,7 +36,7 @@ public class Fading : UnityEngine.MonoBehaviour
     {
         UnityEngine.Color color;
 
-        alpha += (float)(float)fadeDir * (float)fadeSpeed * (UnityEngine.Time.deltaTime);
+        alpha += fadeDir * fadeSpeed * UnityEngine.Time.deltaTime;
 
         alpha = UnityEngine.Mathf.Clamp01(alpha);
 
@@ -46,9 +46,7 @@ public class Fading : UnityEngine.MonoBehaviour
                 UnityEngine.GUI.color.r,
                 UnityEngine.GUI.color.g,
                 UnityEngine.GUI.color.b,
-                (float)(
-                    alpha
-                )
+                alpha
             );
 
         UnityEngine.GUI.color = color;
@@ -59,8 +57,8 @@ public class Fading : UnityEngine.MonoBehaviour
                      (
                      0,
                      0,
-                     (float)(UnityEngine.Screen.width),
-                     (float)(UnityEngine.Screen.height)
+                     UnityEngine.Screen.width,
+                     UnityEngine.Screen.height
                      ), fadeOutTexture);
     }
 
@@ -82,7 +80,7 @@ public class Fading : UnityEngine.MonoBehaviour
     public virtual void OnLevelWasLoaded()
     {
         // Only the direction is reset; alpha keeps its current value.
-        BeginFade((int)(((-1))));
+        BeginFade(-1);
 
         return;
     }
