@@ -51,20 +51,20 @@ public class ObjectBobbing_Position_Sine : UnityEngine.MonoBehaviour
         // MotionMinScale and MotionMaxScale, 0.01 to 1 by default.
         xScale = UnityEngine.Random.Range
                      (
-                     (float)(MotionMinScale),
-                     (float)(MotionMaxScale)
+                     MotionMinScale,
+                     MotionMaxScale
                      );
 
         yScale = UnityEngine.Random.Range
                      (
-                     (float)(MotionMinScale),
-                     (float)(MotionMaxScale)
+                     MotionMinScale,
+                     MotionMaxScale
                      );
 
         zScale = UnityEngine.Random.Range
                      (
-                     (float)(MotionMinScale),
-                     (float)(MotionMaxScale)
+                     MotionMinScale,
+                     MotionMaxScale
                      );
     }
 
@@ -80,21 +80,15 @@ public class ObjectBobbing_Position_Sine : UnityEngine.MonoBehaviour
         // Axis pairing: yScale drives x, zScale drives z and xScale drives y. A frequency f in
         // radians per second gives a period of 2π / f, about 6.3 s at 1 and 628 s at 0.01.
         wide =
-            (float)(
-                (float)(wideScale) * UnityEngine.Mathf.Sin((float)((float)(UnityEngine.Time.time) * (float)(yScale)))
-            );
+            wideScale * UnityEngine.Mathf.Sin(UnityEngine.Time.time * yScale);
 
         far =
-            (float)(
-                (float)(farScale) * UnityEngine.Mathf.Sin((float)((float)(UnityEngine.Time.time) * (float)(zScale)))
-            );
+            farScale * UnityEngine.Mathf.Sin(UnityEngine.Time.time * zScale);
 
         // heightScale is the amplitude, so y swings between -heightScale and heightScale, -1 to 1
         // by default.
         height =
-            (float)(
-                (float)(heightScale) * UnityEngine.Mathf.Sin((float)((float)(UnityEngine.Time.time) * (float)(xScale)))
-            );
+            heightScale * UnityEngine.Mathf.Sin(UnityEngine.Time.time * xScale);
 
         UnityEngine.Vector3 localPosition =
             base.transform.localPosition;
@@ -163,20 +157,20 @@ public class ObjectBobbing_Position_SineVisible : UnityEngine.MonoBehaviour
     {
         xScale = UnityEngine.Random.Range
                      (
-                     (float)(MotionMinScale),
-                     (float)(MotionMaxScale)
+                     MotionMinScale,
+                     MotionMaxScale
                      );
 
         yScale = UnityEngine.Random.Range
                      (
-                     (float)(MotionMinScale),
-                     (float)(MotionMaxScale)
+                     MotionMinScale,
+                     MotionMaxScale
                      );
 
         zScale = UnityEngine.Random.Range
                      (
-                     (float)(MotionMinScale),
-                     (float)(MotionMaxScale)
+                     MotionMinScale,
+                     MotionMaxScale
                      );
     }
 
@@ -201,37 +195,24 @@ public class ObjectBobbing_Position_SineVisible : UnityEngine.MonoBehaviour
     //</summary>
     public virtual void Update()
     {
-        bool isOn;
-
         float height;
 
         float wide;
 
         float far;
 
-        isOn =
-            (bool)(
-                (bool)true
-            );
-
-        // isOn is always true, so this tests onoff alone. Time.time keeps running while the object
-        // is hidden, so it jumps to the current sine value when it next becomes visible.
-        if (onoff == isOn)
+        // Time.time keeps running while the object is hidden, so it jumps to the current sine value
+        // when it next becomes visible.
+        if (onoff)
         {
             wide =
-                (float)(
-                    (float)(wideScale) * UnityEngine.Mathf.Sin((float)((float)(UnityEngine.Time.time) * (float)(yScale)))
-                );
+                wideScale * UnityEngine.Mathf.Sin(UnityEngine.Time.time * yScale);
 
             far =
-                (float)(
-                    (float)(farScale) * UnityEngine.Mathf.Sin((float)((float)(UnityEngine.Time.time) * (float)(zScale)))
-                );
+                farScale * UnityEngine.Mathf.Sin(UnityEngine.Time.time * zScale);
 
             height =
-                (float)(
-                    (float)(heightScale) * UnityEngine.Mathf.Sin((float)((float)(UnityEngine.Time.time) * (float)(xScale)))
-                );
+                heightScale * UnityEngine.Mathf.Sin(UnityEngine.Time.time * xScale);
 
             UnityEngine.Vector3 localPosition =
                 base.transform.localPosition;
