@@ -59,8 +59,7 @@ public class ObjectBobbing_PositiononVisible : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (onoff == flag)
+		if (onoff)
 		{
 			// PerlinNoise returns roughly 0 to 1, so y stays near 0 to heightScale; with
 			// heightScale 2 and noise 0.4, y is 0.8.

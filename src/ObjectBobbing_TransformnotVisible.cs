@@ -56,8 +56,7 @@ public class ObjectBobbing_TransformnotVisible : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (onoff == flag)
+		if (onoff)
 		{
 			// Noise near 0 makes the scale almost zero along that axis.
 			float num = heightScale * Mathf.PerlinNoise(Time.time * xScale, 0f);

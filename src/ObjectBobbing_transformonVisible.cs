@@ -56,8 +56,7 @@ public class ObjectBobbing_transformonVisible : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (onoff == flag)
+		if (onoff)
 		{
 			// With heightScale 1 and noise 0.5, the y scale becomes 0.5.
 			float num = heightScale * Mathf.PerlinNoise(Time.time * xScale, 0f);
