@@ -63,13 +63,13 @@ public class ObjectBobbing_PositiononVisible : MonoBehaviour
 		{
 			// PerlinNoise returns roughly 0 to 1, so y stays near 0 to heightScale; with
 			// heightScale 2 and noise 0.4, y is 0.8.
-			float num = heightScale * Mathf.PerlinNoise(Time.time * xScale, 0f);
-			float num2 = wideScale * Mathf.PerlinNoise(Time.time * yScale, 0f);
-			float num3 = farScale * Mathf.PerlinNoise(Time.time * zScale, 0f);
+			float height = heightScale * Mathf.PerlinNoise(Time.time * xScale, 0f);
+			float wide = wideScale * Mathf.PerlinNoise(Time.time * yScale, 0f);
+			float far = farScale * Mathf.PerlinNoise(Time.time * zScale, 0f);
 			Vector3 position = transform.localPosition;
-			position.y = num;
-			position.x = num2;
-			position.z = num3;
+			position.y = height;
+			position.x = wide;
+			position.z = far;
 			transform.localPosition = position;
 		}
 	}

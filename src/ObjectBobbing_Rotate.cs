@@ -44,15 +44,15 @@ public class ObjectBobbing_Rotate : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		float num = heightScale * Mathf.PerlinNoise(Time.time * xScale, 0f);
-		float num2 = wideScale * Mathf.PerlinNoise(Time.time * yScale, 0f);
-		float num3 = farScale * Mathf.PerlinNoise(Time.time * zScale, 0f);
+		float height = heightScale * Mathf.PerlinNoise(Time.time * xScale, 0f);
+		float wide = wideScale * Mathf.PerlinNoise(Time.time * yScale, 0f);
+		float far = farScale * Mathf.PerlinNoise(Time.time * zScale, 0f);
 		Quaternion localRotation = transform.localRotation;
 		// The noise lands in y, x and z while w is left as it was; Unity normalises the quaternion
 		// on assignment.
-		localRotation.y = num;
-		localRotation.x = num2;
-		localRotation.z = num3;
+		localRotation.y = height;
+		localRotation.x = wide;
+		localRotation.z = far;
 		transform.localRotation = localRotation;
 	}
 

@@ -59,13 +59,13 @@ public class ObjectBobbing_TransformnotVisible : MonoBehaviour
 		if (onoff)
 		{
 			// Noise near 0 makes the scale almost zero along that axis.
-			float num = heightScale * Mathf.PerlinNoise(Time.time * xScale, 0f);
-			float num2 = wideScale * Mathf.PerlinNoise(Time.time * yScale, 0f);
-			float num3 = farScale * Mathf.PerlinNoise(Time.time * zScale, 0f);
+			float height = heightScale * Mathf.PerlinNoise(Time.time * xScale, 0f);
+			float wide = wideScale * Mathf.PerlinNoise(Time.time * yScale, 0f);
+			float far = farScale * Mathf.PerlinNoise(Time.time * zScale, 0f);
 			Vector3 localScale = transform.localScale;
-			localScale.y = num;
-			localScale.x = num2;
-			localScale.z = num3;
+			localScale.y = height;
+			localScale.x = wide;
+			localScale.z = far;
 			transform.localScale = localScale;
 		}
 	}

@@ -43,13 +43,13 @@ public class TransformRandomOnce : MonoBehaviour
 		zScale = UnityEngine.Random.Range(MotionMinScale, MotionMaxScale);
 		// With no time term the noise is sampled once; a result near 0 flattens that axis, and
 		// heightScale 1 keeps each axis at or below about 1.
-		float num = heightScale * Mathf.PerlinNoise(xScale, 0f);
-		float num2 = wideScale * Mathf.PerlinNoise(yScale, 0f);
-		float num3 = farScale * Mathf.PerlinNoise(zScale, 0f);
+		float height = heightScale * Mathf.PerlinNoise(xScale, 0f);
+		float wide = wideScale * Mathf.PerlinNoise(yScale, 0f);
+		float far = farScale * Mathf.PerlinNoise(zScale, 0f);
 		Vector3 localScale = transform.localScale;
-		localScale.y = num;
-		localScale.x = num2;
-		localScale.z = num3;
+		localScale.y = height;
+		localScale.x = wide;
+		localScale.z = far;
 		transform.localScale = localScale;
 	}
 
