@@ -1,6 +1,3 @@
-using Boo.Lang.Runtime;
-using System;
-
 /// <summary>
 /// Any collider toggles Child, with no tag check.
 /// </summary>

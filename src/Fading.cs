@@ -1,5 +1,3 @@
-using Boo.Lang.Runtime;
-
 /// <summary>
 /// Starts covered (alpha 1). At fadeSpeed 2.5 the reveal takes 0.4 seconds.
 /// </summary>
