@@ -8,10 +8,6 @@ public class ParticleEmitonVisible : MonoBehaviour
 
 	public ParticleSystem Particle;
 
-	public ParticleEmitonVisible()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// Requires a ParticleSystem on the same object; without one, every later access throws.

@@ -10,10 +10,6 @@ public class SkyboxRotate : MonoBehaviour
 
 	public float Amount;
 
-	public SkyboxRotate()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// This is the shared skybox material, so the change is seen everywhere that material is
